@@ -100,9 +100,9 @@ public sealed class CountdownForm : Form
     /// </summary>
     private void OnBtnCancel( object sender, EventArgs e )
     {
-        // Cancel closes the dialog without raising the confirm handlers.
+        // Cancel closes the dialog without raising the confirm handlers. The caller disposes it
+        // after reading the recorded time.
         Close();
-        Dispose( true );
     }
 
     protected override void Dispose( bool disposing )

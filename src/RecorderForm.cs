@@ -44,7 +44,7 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
     //各ビュー
     private TrackSelectionControl _cTrackSelection;
     private CdTrackListControl _cTrackList;
-    private RecordOutputControl _cRecordOutput;
+    private SettingsForm _cRecordOutput;
 
     //CD読み込みの進捗通知
     private DiscData.ProgressCallback _cRipProgressCallback;
@@ -132,7 +132,7 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
         //トラック一覧ビュー
         _cTrackList = new CdTrackListControl();
         //録音出力ビュー
-        _cRecordOutput = new RecordOutputControl();
+        _cRecordOutput = new SettingsForm();
 
         // レジストリから設定されたコンテンツパスをセットする。
         UpdateContent_Path();
@@ -170,7 +170,7 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
 
         _cTrackSelection.ApplyLocalization(_cLocalize);
         _cTrackList.ApplyTextResources(_cLocalize);
-        _cRecordOutput.ApplyTextResources(_cLocalize);
+        _cRecordOutput.ApplyLocalization(_cLocalize);
         //ボタンの文字列初期化
         _cButtonPreV.Text = _cLocalize.GetString("2030", "プレビュー(P1)");
         _cButtonOpenWindow.Text = _cLocalize.GetString("2020", "ファイルを選択(F1)");
@@ -185,12 +185,12 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
         if (rCommandOptions.Length == 4 && rCommandOptions[3] == "-m")
         {
             _cTrackList.SetFourthFormatEnabled(true);
-            _cRecordOutput.SetFourthFormatEnabled(true);
+            _cRecordOutput.SetFormatEnabled(true);
         }
         else
         {
             _cTrackList.SetFourthFormatEnabled(false);
-            _cRecordOutput.SetFourthFormatEnabled(false);
+            _cRecordOutput.SetFormatEnabled(false);
         }
         // The mixer configuration must be loaded before the two device probes below, because both
         // of them call GetVolume.
@@ -304,7 +304,7 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
                         Directory.CreateDirectory(content_Path);
                     }
                     _cTrackList.SetPath(content_Path);
-                    _cRecordOutput.SetPath(content_Path);
+                    _cRecordOutput.SetOutputPath(content_Path);
                 }
             }
         }
@@ -507,13 +507,13 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
         // name shorter than 4 characters makes Substring throw.
         rRecordedFile = System.IO.Path.GetTempPath() + rOutputInfo.Name.Substring(0, rOutputInfo.Name.Length - 4) + StringTable.Get(-1947835227);
 
-        switch (_cRecordOutput.GetFormat())
+        switch (_cRecordOutput.GetSelectedFormat())
         {
             case OutputFormat.Content:
                 // For Content output the audio is encoded into the temp folder. CreateContent then
                 // builds the timeline from that file and deletes it afterwards.
                 rOutputFile = System.IO.Path.GetTempPath() + rOutputInfo.Name.Substring(0, rOutputInfo.Name.Length - 4);
-                if (_cRecordOutput.IsFourthFormatEnabled())
+                if (_cRecordOutput.IsFormatEnabled())
                 {
                     rOutputFile += StringTable.Get(-1947835218);
                     ConvertToMp3(rRecordedFile, rOutputFile);
@@ -579,13 +579,13 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
         // ConvertRecordingThreadHandler derives from the same output path.
         _cAudioTester.StartFileWrite(System.IO.Path.GetTempPath() + rOutputInfo.Name.Substring(0, rOutputInfo.Name.Length - 4) + StringTable.Get(-1947835227));
 
-        RecordingForm rRecordingForm = new RecordingForm();
+        CountdownForm rRecordingForm = new CountdownForm();
         rRecordingForm.ApplyLocalization(_cLocalize);
-        rRecordingForm.SetPauseCallback(new RecordingForm.PauseCallback(PauseRecord));
+        rRecordingForm.AddTickHandler(new CountdownForm.ElapsedHandler(PauseRecord));
         // Recording continues while this dialog is open. The pause button reaches the recorder
         // through PauseRecord.
         rRecordingForm.ShowDialog();
-        rRecordedTime = rRecordingForm.GetRecordedTime();
+        rRecordedTime = rRecordingForm.GetNextInterval();
 
         // Recording is stopped before the file write is stopped.
         _cAudioTester.StopRecord();

@@ -79,16 +79,16 @@ public sealed partial class SettingsForm : UserControl
         // Buttons in one group box are mutually exclusive, so at most one branch matches. None is
         // returned only when no button is checked.
         if ( radioBtnMP4.Checked )
-            return OutputFormat.Mp4;
+            return OutputFormat.Content;
 
         if ( radioBtnWAV.Checked )
-            return OutputFormat.Wav;
+            return OutputFormat.Mp3;
 
         if ( radioBtnSUB.Checked )
-            return OutputFormat.Subtitles;
+            return OutputFormat.Wma;
 
         if ( radioBtnFRAMES.Checked )
-            return OutputFormat.Frames;
+            return OutputFormat.Wav;
 
         return OutputFormat.None;
     }
@@ -155,9 +155,9 @@ public sealed partial class SettingsForm : UserControl
 
         var fi = new FileInfo( labelSelectedLocation.Text );
 
-        // The last four characters are taken as the extension. For example, "C:\out\clip.wav"
-        // becomes "C:\out\clip.mp4". A name shorter than four characters makes Substring throw.
-        labelSelectedLocation.Text = fi.DirectoryName + "\\" + fi.Name.Substring( 0, fi.Name.Length - 4 ) + ".mp4";
+        // The last four characters are taken as the extension and replaced by the content suffix.
+        // A name shorter than four characters makes Substring throw.
+        labelSelectedLocation.Text = fi.DirectoryName + "\\" + fi.Name.Substring( 0, fi.Name.Length - 4 ) + StringTable.Get( -1947834388 );
         toolTip1.SetToolTip( labelSelectedLocation, labelSelectedLocation.Text );
     }
 
@@ -171,7 +171,7 @@ public sealed partial class SettingsForm : UserControl
 
         var fi = new FileInfo( labelSelectedLocation.Text );
 
-        labelSelectedLocation.Text = fi.DirectoryName + "\\" + fi.Name.Substring( 0, fi.Name.Length - 4 ) + ".wav";
+        labelSelectedLocation.Text = fi.DirectoryName + "\\" + fi.Name.Substring( 0, fi.Name.Length - 4 ) + ".mp3";
         toolTip1.SetToolTip( labelSelectedLocation, labelSelectedLocation.Text );
     }
 
@@ -201,7 +201,7 @@ public sealed partial class SettingsForm : UserControl
         var fi = new FileInfo( labelSelectedLocation.Text );
 
         labelSelectedLocation.Text = fi.DirectoryName + "\\" + fi.Name.Substring( 0, fi.Name.Length - 4 )
-            + ".sub";
+            + ".wma";
 
         toolTip1.SetToolTip( labelSelectedLocation, labelSelectedLocation.Text );
     }
