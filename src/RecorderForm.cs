@@ -865,12 +865,13 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
             AddTrackCaptions(_cTimeline);
         }
 
+        // The flag is cleared before the output starts, since the finish event may come at once.
+        _bReady = false;
         _cXmlParser = new NXmlParser.CXmlParser((NCommon.IPlayerApiXml)this);
         _cXmlParser.SetEventCall(XmlOutputEvent);
         _cXmlParser.EventCall();
 
         //xmlファイルの出力が終わるまで待つ
-        _bReady = false;
         // This polls until EventCall receives the XML output finished event and sets _bReady.
         while (!_bReady)
         {

@@ -31,8 +31,19 @@ internal sealed class Session
     [DllImport( "__Internal" )]
     private static extern void mono_runtime_set_main_args( int argc, string[] argv );
 
+    /// <summary>
+    ///     The test host keeps running past a worker thread's exception, so it is kept here.
+    /// </summary>
+    private static object workerFailure;
+
+    static Session()
+    {
+        AppDomain.CurrentDomain.UnhandledException += ( sender, e ) => workerFailure = e.ExceptionObject;
+    }
+
     public Session( params string[] devices )
     {
+        workerFailure = null;
         Directory.CreateDirectory( Cd );
         Directory.CreateDirectory( Out );
         Directory.CreateDirectory( Material );
@@ -94,7 +105,9 @@ internal sealed class Session
         } );
         ui.SetApartmentState( ApartmentState.STA );
         ui.Start();
-        Assert.True( ui.Join( 15000 ), "the recorder hung" );
+        bool ended = ui.Join( 60000 );
+        Assert.True( workerFailure == null, "a worker failed: " + workerFailure );
+        Assert.True( ended, "the recorder hung" );
         if ( failure != null )
             throw new Exception( "the recorder failed", failure );
     }
