@@ -52,8 +52,23 @@ internal sealed class Session
 
         File.WriteAllText( Path.Combine( Material, "SoundAppConfig.xml" ), "<SoundAppConfig>" + string.Concat( devices.Select( d => "<Device type=\"" + d + "\" name=\"" + d + " device\" volume=\"50\"/>" ) ) + "</SoundAppConfig>" );
         Environment.SetEnvironmentVariable( "CDROM_DIR", Cd );
+    }
+
+    /// <summary>
+    ///     Points the content folder at this session's output folder; gives back the user's own.
+    /// </summary>
+    private static object SetContentFolder( object folder )
+    {
         using ( var key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey( CMCCommon.CMCCommonDefs.GetStudentRegistryRoot() + "\\V3_Student" ) )
-            key.SetValue( "DIRECTORY_PATH", Out );
+        {
+            object previous = key.GetValue( "DIRECTORY_PATH" );
+            if ( folder == null )
+                key.DeleteValue( "DIRECTORY_PATH", false );
+            else
+                key.SetValue( "DIRECTORY_PATH", folder );
+
+            return previous;
+        }
     }
 
     public string Cd { get { return Path.Combine( Root, "cd" ); } }
@@ -79,6 +94,7 @@ internal sealed class Session
     public void Run( string[] args, Action steps )
     {
         Exception failure = null;
+        object userFolder = SetContentFolder( Out );
         var ui = new Thread( () =>
         {
             var answer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -106,6 +122,7 @@ internal sealed class Session
         ui.SetApartmentState( ApartmentState.STA );
         ui.Start();
         bool ended = ui.Join( 60000 );
+        SetContentFolder( userFolder );
         Assert.True( workerFailure == null, "a worker failed: " + workerFailure );
         Assert.True( ended, "the recorder hung" );
         if ( failure != null )
