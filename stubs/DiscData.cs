@@ -153,15 +153,16 @@ public static class DiscData
 
     private static void Rip( int[] selected, string[] files, string path, ProgressCallback progress, ProgressCallback trackStarted )
     {
-        var formats = new List<byte[]>();
+        // The file takes the first track's format.
+        byte[] format = null;
         var offsets = new List<long>();
         var lengths = new List<long>();
         foreach ( string file in files )
         {
-            byte[] format;
+            byte[] trackFormat;
             long offset, length;
-            ReadWave( file, out format, out offset, out length );
-            formats.Add( format );
+            ReadWave( file, out trackFormat, out offset, out length );
+            format = format ?? trackFormat;
             offsets.Add( offset );
             lengths.Add( length );
         }
@@ -169,7 +170,7 @@ public static class DiscData
         long total = lengths.Sum(), written = 0;
         using ( var output = new FileStream( path, FileMode.Create, FileAccess.Write ) )
         {
-            WriteHeader( output, formats[0], total );
+            WriteHeader( output, format, total );
             var buffer = new byte[Math.Max( 4096, total / 20 + 1 )];
             for ( int i = 0; i < files.Length && !aborted; i++ )
             {
@@ -201,7 +202,7 @@ public static class DiscData
             if ( written != total )
             {
                 output.Position = 0;
-                WriteHeader( output, formats[0], written );
+                WriteHeader( output, format, written );
             }
         }
 
