@@ -22,6 +22,7 @@ public sealed class CdTrackListControl : UserControl
     private TextBox textFilename;
     private Label labelFolder;
     private Label labelPath;
+    private bool fourthFormatEnabled;
 
     /// <summary>
     ///     Constructor; the folder starts at the user's Personal folder.
@@ -139,12 +140,16 @@ public sealed class CdTrackListControl : UserControl
     /// </summary>
     public void SetFourthFormatEnabled( bool enabled )
     {
+        fourthFormatEnabled = enabled;
         radioMp3.Enabled = enabled;
     }
 
+    /// <summary>
+    ///     The value last set; a modal dialog makes Mono report every radio disabled.
+    /// </summary>
     public bool IsFourthFormatEnabled()
     {
-        return radioMp3.Enabled;
+        return fourthFormatEnabled;
     }
 
     private void InitializeComponent()

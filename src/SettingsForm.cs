@@ -8,6 +8,7 @@ using System.Windows.Forms;
 public sealed partial class SettingsForm : UserControl
 {
     private StudentLocalization.Localization localization;
+    private bool formatEnabled;
 
     /// <summary>
     ///     Constructor
@@ -47,16 +48,18 @@ public sealed partial class SettingsForm : UserControl
     /// <param name="enabled"></param>
     public void SetFormatEnabled( bool enabled )
     {
+        formatEnabled = enabled;
         radioBtnWAV.Enabled = enabled;
     }
 
     /// <summary>
-    ///     Whether the audio option is enabled.
+    ///     Whether the audio option is enabled, as last set; a modal dialog makes Mono report
+    ///     every radio disabled.
     /// </summary>
     /// <returns></returns>
     public bool IsFormatEnabled()
     {
-        return radioBtnWAV.Enabled;
+        return formatEnabled;
     }
 
     /// <summary>

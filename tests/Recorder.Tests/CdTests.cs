@@ -121,14 +121,15 @@ public class CdTests
     }
 
     [Theory]
-    [InlineData( true )]
-    [InlineData( false )]
-    public void ContentHasTheEncodedMediaAndACaptionPerTrack( bool captions )
+    [InlineData( true, false )]
+    [InlineData( false, false )]
+    [InlineData( true, true )]
+    public void ContentHasTheEncodedMediaAndACaptionPerTrack( bool captions, bool m )
     {
         var session = new Session();
         session.AddDrive( 'D', 1, 2, 3 );
         string name = "lesson" + Guid.NewGuid().ToString( "N" );
-        session.Run( () =>
+        session.Run( m ? new[] { session.Material, "en-US", "-m" } : new[] { session.Material, "en-US" }, () =>
         {
             session.Click( "_cButtonNextV" );
             CdTrackListControl list = session.Form.GetSelectionPage();
@@ -143,7 +144,7 @@ public class CdTests
         content.Load( Path.Combine( session.Out, name + StringTable.Get( -1947834388 ) ) );
         var media = (XmlElement)content.SelectSingleNode( "//annotation[@type='1']" );
         Assert.Equal( "5000", media.GetAttribute( "period" ) );
-        Assert.Equal( "asf", Session.Probe( Path.Combine( session.Out, media.GetAttribute( "file" ) ) ).Item2 );
+        Assert.Equal( m ? "mp3" : "asf", Session.Probe( Path.Combine( session.Out, media.GetAttribute( "file" ) ) ).Item2 );
         Assert.False( File.Exists( Path.Combine( Path.GetTempPath(), media.GetAttribute( "file" ) ) ) );
         var starts = content.SelectNodes( "//annotation[@type='3']" ).Cast<XmlElement>().Select( caption => caption.GetAttribute( "start" ) );
         Assert.Equal( captions ? new[] { "0", "2000" } : new string[0], starts );
