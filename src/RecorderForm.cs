@@ -121,9 +121,8 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
 
         IntPtr[] large = new IntPtr[1];
         IntPtr[] small = new IntPtr[1];
-        // One icon is extracted at index 11. The form uses the handle written into the array named
-        // large.
-        ExtractIconEx("Explorer.exe", 11, small, large, 1);
+        // One icon is extracted at index 11. The form uses the large one.
+        ExtractIconEx("Explorer.exe", 11, large, small, 1);
         Icon = Icon.FromHandle(large[0]);
 
 
@@ -154,9 +153,9 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
             // This message can only use the built-in default text, because the localization data
             // is not loaded until Init below.
             MessageBox.Show(_cLocalize.GetString("1010", "処理対象の教材を指定して下さい。"), Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-            // Application.Exit only queues the shutdown, so the return is still needed to stop the
-            // rest of the constructor from running.
-            System.Windows.Forms.Application.Exit();
+            // No message loop runs yet, so Application.Exit would not stop the Application.Run that
+            // follows; the process ends here.
+            System.Environment.Exit(0);
             return;
         }
 
@@ -294,6 +293,7 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
             if (cRegKey != null)
             {
                 string content_Path = (string)cRegKey.GetValue("DIRECTORY_PATH");
+                cRegKey.Close();
                 // A null or empty value leaves the view paths unchanged. A missing folder is
                 // created so later output has somewhere to go.
                 if ((content_Path != null) && (content_Path != string.Empty))
@@ -641,6 +641,7 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
 
         DiscData.Close();
         DiscData.Release();
+        _cRipProgressForm.Dispose();
     }
 
     /// <summary>
@@ -768,6 +769,11 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
         // The rip must finish before conversion starts, because conversion reads the ripped
         // temporary files.
         RipTracks();
+        // A rip cancelled by closing its dialog leaves nothing whole to convert.
+        if (_cRipProgressForm.DialogResult != DialogResult.OK)
+        {
+            return;
+        }
         // In single-file mode conversion is one step and is shown as complete at once. In
         // per-track mode the dialog maximum equals the track count.
         if (_cTrackList.IsDefaultChecked())

@@ -2,8 +2,8 @@ using System.Windows.Forms;
 using StudentLocalization;
 
 /// <summary>
-///     CD rip progress: the current track and the whole rip. It closes itself when the total
-///     reaches its maximum; closing it by hand cancels the rip.
+///     CD rip progress: the current track and the whole rip. It closes itself with OK when the
+///     total reaches its maximum; closing it by hand cancels the rip.
 /// </summary>
 public sealed class RipProgressForm : Form
 {
@@ -45,13 +45,13 @@ public sealed class RipProgressForm : Form
     }
 
     /// <summary>
-    ///     Sets the total; the form closes when it reaches the maximum.
+    ///     Sets the total; the form closes with OK when it reaches the maximum.
     /// </summary>
     public void SetTotalValue( int value )
     {
         progressTotal.Value = value;
         if ( value >= progressTotal.Maximum )
-            Close();
+            DialogResult = DialogResult.OK;
     }
 
     public void SetTotalCaption( string caption )

@@ -26,6 +26,7 @@ public static class DiscData
     private static ProgressCallback trackCallback;
     private static volatile bool finished = true;
     private static volatile bool aborted;
+    private static Thread worker;
 
     /// <summary>
     ///     The drive letters under CDROM_DIR.
@@ -126,11 +127,14 @@ public static class DiscData
     }
 
     /// <summary>
-    ///     Stops the running rip; what was read stays in its file.
+    ///     Stops the running rip and waits for it, so that it goes on with no later rip; what was
+    ///     read stays in its file.
     /// </summary>
     public static void Abort()
     {
         aborted = true;
+        if ( worker != null )
+            worker.Join();
     }
 
     private static string DriveFolder()
@@ -145,7 +149,7 @@ public static class DiscData
             finished = false;
             aborted = false;
             string[] files = selected.Select( track => tracks[track] ).ToArray();
-            var worker = new Thread( () => Rip( selected, files, path, progressCallback, trackCallback ) );
+            worker = new Thread( () => Rip( selected, files, path, progressCallback, trackCallback ) );
             worker.IsBackground = true;
             worker.Start();
         }

@@ -98,26 +98,34 @@ public class CdTests
         Assert.Empty( Directory.GetFiles( session.Out ) );
     }
 
-    [Fact]
-    public void ClosingTheRipDialogStopsTheRip()
+    [Theory]
+    [InlineData( false )]
+    [InlineData( true )]
+    public void ClosingTheRipDialogCancelsTheExtractionAndRunStartsItAgain( bool oneFile )
     {
         var session = new Session();
         session.AddDrive( 'D', 20, 20 );
         session.CloseRipAfterMilliseconds = 0;
-        var list = default( CdTrackListControl );
         session.Run( () =>
         {
             session.Click( "_cButtonNextV" );
-            list = session.Form.GetSelectionPage();
+            CdTrackListControl list = session.Form.GetSelectionPage();
             Session.Field<CheckedListBox>( list, "listTracks" ).SetItemChecked( 0, true );
             Session.Field<CheckedListBox>( list, "listTracks" ).SetItemChecked( 1, true );
             Session.Check( list, "radioWav" );
-            Session.Check( list, "checkDefault" );
+            Session.Field<CheckBox>( list, "checkDefault" ).Checked = oneFile;
             Session.Field<TextBox>( list, "textFilename" ).Text = "cancelled" + Guid.NewGuid().ToString( "N" );
+            session.Click( "_cButtonNextV" );
+            Assert.Equal( RecorderState.CdTracks, session.Form.GetState() );
+            Assert.Empty( Directory.GetFiles( session.Out ) );
+            Assert.Empty( session.Boxes );
+
+            session.CloseRipAfterMilliseconds = -1;
             session.Click( "_cButtonNextV" );
         } );
 
-        Assert.InRange( Session.Probe( Directory.GetFiles( session.Out ).Single() ).Item1, 0, 39 );
+        Assert.Equal( oneFile ? new[] { 40.0 } : new[] { 20.0, 20.0 }, Directory.GetFiles( session.Out ).Select( file => Math.Round( Session.Probe( file ).Item1 ) ) );
+        Assert.Single( session.Boxes );
     }
 
     [Theory]
