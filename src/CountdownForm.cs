@@ -63,7 +63,7 @@ public sealed class CountdownForm : Form
         labelSecondsLeft.Text = loc.GetString( "labelConfirm1", "Seconds Left: 5" );
         btnConfirm.Text = loc.GetString( "btnCheck", "Check" );
         btnCancel.Text = loc.GetString( "btnCancel", "Cancel" );
-        strSecognds = loc.GetString( "closeConnection", "Close" );
+        strSecognds = loc.GetString( "closeConnection", "Seconds: [seconds]" );
     }
 
     /// <summary>
@@ -109,6 +109,9 @@ public sealed class CountdownForm : Form
     {
         if ( disposing && components != null )
             components.Dispose();
+
+        if ( disposing )
+            timer.Dispose();
 
         base.Dispose( disposing );
     }

@@ -120,30 +120,32 @@ public sealed partial class SettingsForm : UserControl
     /// <param name="e"></param>
     private void BrowseOutput_Click( object sender, EventArgs e )
     {
-        var dest = new SaveFileDialog();
-        dest.InitialDirectory = Environment.GetFolderPath( Environment.SpecialFolder.Personal );
+        using ( var dest = new SaveFileDialog() )
+        {
+            dest.InitialDirectory = Environment.GetFolderPath( Environment.SpecialFolder.Personal );
 
-        // The dialog proposes the current file name. The directory always starts at Personal,
-        // whatever folder the label holds.
-        var current = new FileInfo( labelSelectedLocation.Text );
-        dest.FileName = current.Name;
+            // The dialog proposes the current file name. The directory always starts at Personal,
+            // whatever folder the label holds.
+            var current = new FileInfo( labelSelectedLocation.Text );
+            dest.FileName = current.Name;
 
-        if ( radioBtnMP4.Checked )
-            dest.Filter = StringTable.Get( -1947828675 );
-        else if ( radioBtnWAV.Checked )
-            dest.Filter = StringTable.Get( -1947828664 );
-        else if ( radioBtnFRAMES.Checked )
-            dest.Filter = StringTable.Get( -1947828589 );
-        else if ( radioBtnSUB.Checked )
-            dest.Filter = StringTable.Get( -1947828576 );
+            if ( radioBtnMP4.Checked )
+                dest.Filter = StringTable.Get( -1947828675 );
+            else if ( radioBtnWAV.Checked )
+                dest.Filter = StringTable.Get( -1947828664 );
+            else if ( radioBtnFRAMES.Checked )
+                dest.Filter = StringTable.Get( -1947828589 );
+            else if ( radioBtnSUB.Checked )
+                dest.Filter = StringTable.Get( -1947828576 );
 
-        // On cancel the previous path stays unchanged.
-        if ( dest.ShowDialog( this ) != DialogResult.OK )
-            return;
+            // On cancel the previous path stays unchanged.
+            if ( dest.ShowDialog( this ) != DialogResult.OK )
+                return;
 
-        // FileName is the full path picked in the dialog.
-        labelSelectedLocation.Text = dest.FileName;
-        toolTip1.SetToolTip( labelSelectedLocation, labelSelectedLocation.Text );
+            // FileName is the full path picked in the dialog.
+            labelSelectedLocation.Text = dest.FileName;
+            toolTip1.SetToolTip( labelSelectedLocation, labelSelectedLocation.Text );
+        }
     }
 
     /// <summary></summary>
