@@ -9,12 +9,12 @@ partial class SettingsForm
 
     private System.Windows.Forms.GroupBox groupBox3;
     private System.Windows.Forms.Label label7;
+    private System.Windows.Forms.RadioButton radioBtnMP3;
+    private System.Windows.Forms.RadioButton radioBtnWMA;
     private System.Windows.Forms.RadioButton radioBtnWAV;
-    private System.Windows.Forms.RadioButton radioBtnSUB;
-    private System.Windows.Forms.RadioButton radioBtnFRAMES;
-    private System.Windows.Forms.RadioButton radioBtnMP4;
+    private System.Windows.Forms.RadioButton radioBtnContent;
     private System.Windows.Forms.Label label15;
-    private System.Windows.Forms.Button bTtnFileNameFilePath;
+    private System.Windows.Forms.Button btnDest;
     private System.Windows.Forms.Label label17;
     private System.Windows.Forms.Label labelSelectedLocation;
     private System.Windows.Forms.ToolTip toolTip1;
@@ -36,12 +36,12 @@ partial class SettingsForm
         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager( typeof( SettingsForm ) );
         groupBox3 = new System.Windows.Forms.GroupBox();
         label15 = new System.Windows.Forms.Label();
+        radioBtnMP3 = new System.Windows.Forms.RadioButton();
+        radioBtnWMA = new System.Windows.Forms.RadioButton();
         radioBtnWAV = new System.Windows.Forms.RadioButton();
-        radioBtnSUB = new System.Windows.Forms.RadioButton();
-        radioBtnFRAMES = new System.Windows.Forms.RadioButton();
-        radioBtnMP4 = new System.Windows.Forms.RadioButton();
+        radioBtnContent = new System.Windows.Forms.RadioButton();
         label7 = new System.Windows.Forms.Label();
-        bTtnFileNameFilePath = new System.Windows.Forms.Button();
+        btnDest = new System.Windows.Forms.Button();
         labelSelectedLocation = new System.Windows.Forms.Label();
         label17 = new System.Windows.Forms.Label();
         toolTip1 = new System.Windows.Forms.ToolTip( components );
@@ -52,12 +52,12 @@ partial class SettingsForm
         //
         groupBox3.BackColor = System.Drawing.Color.Transparent;
         groupBox3.Controls.Add( label15 );
+        groupBox3.Controls.Add( radioBtnMP3 );
+        groupBox3.Controls.Add( radioBtnWMA );
         groupBox3.Controls.Add( radioBtnWAV );
-        groupBox3.Controls.Add( radioBtnSUB );
-        groupBox3.Controls.Add( radioBtnFRAMES );
-        groupBox3.Controls.Add( radioBtnMP4 );
+        groupBox3.Controls.Add( radioBtnContent );
         groupBox3.Controls.Add( label7 );
-        groupBox3.Controls.Add( bTtnFileNameFilePath );
+        groupBox3.Controls.Add( btnDest );
         groupBox3.Controls.Add( labelSelectedLocation );
         groupBox3.Controls.Add( label17 );
         groupBox3.ForeColor = System.Drawing.Color.FromArgb( 204, 204, 204 );
@@ -79,59 +79,59 @@ partial class SettingsForm
         label15.TabIndex = 14;
         label15.Text = resources.GetString( StringTable.Get( -1947829991 ) );
         //
+        // radioBtnMP3
+        //
+        radioBtnMP3.AutoSize = true;
+        radioBtnMP3.BackColor = System.Drawing.Color.Transparent;
+        radioBtnMP3.ForeColor = System.Drawing.Color.FromArgb( 204, 204, 204 );
+        radioBtnMP3.Location = new System.Drawing.Point( 10, 174 );
+        radioBtnMP3.Name = StringTable.Get( -1947829128 );
+        radioBtnMP3.Size = new System.Drawing.Size( 47, 17 );
+        radioBtnMP3.TabIndex = 13;
+        radioBtnMP3.Text = StringTable.Get( -1947834181 );
+        radioBtnMP3.UseVisualStyleBackColor = false;
+        radioBtnMP3.CheckedChanged += new System.EventHandler( OnRadioMp3 );
+        //
+        // radioBtnWMA
+        //
+        radioBtnWMA.AutoSize = true;
+        radioBtnWMA.BackColor = System.Drawing.Color.Transparent;
+        radioBtnWMA.ForeColor = System.Drawing.Color.FromArgb( 204, 204, 204 );
+        radioBtnWMA.Location = new System.Drawing.Point( 10, 151 );
+        radioBtnWMA.Name = StringTable.Get( -1947829137 );
+        radioBtnWMA.Size = new System.Drawing.Size( 52, 17 );
+        radioBtnWMA.TabIndex = 12;
+        radioBtnWMA.Text = StringTable.Get( -1947829118 );
+        radioBtnWMA.UseVisualStyleBackColor = false;
+        radioBtnWMA.CheckedChanged += new System.EventHandler( OnRadioWma );
+        //
         // radioBtnWAV
         //
         radioBtnWAV.AutoSize = true;
         radioBtnWAV.BackColor = System.Drawing.Color.Transparent;
         radioBtnWAV.ForeColor = System.Drawing.Color.FromArgb( 204, 204, 204 );
-        radioBtnWAV.Location = new System.Drawing.Point( 10, 174 );
-        radioBtnWAV.Name = StringTable.Get( -1947829128 );
-        radioBtnWAV.Size = new System.Drawing.Size( 47, 17 );
-        radioBtnWAV.TabIndex = 13;
-        radioBtnWAV.Text = StringTable.Get( -1947834181 );
+        radioBtnWAV.Location = new System.Drawing.Point( 10, 128 );
+        radioBtnWAV.Name = StringTable.Get( -1947829108 );
+        radioBtnWAV.Size = new System.Drawing.Size( 50, 17 );
+        radioBtnWAV.TabIndex = 11;
+        radioBtnWAV.Text = StringTable.Get( -1947829085 );
         radioBtnWAV.UseVisualStyleBackColor = false;
         radioBtnWAV.CheckedChanged += new System.EventHandler( OnRadioWav );
         //
-        // radioBtnSUB
+        // radioBtnContent
         //
-        radioBtnSUB.AutoSize = true;
-        radioBtnSUB.BackColor = System.Drawing.Color.Transparent;
-        radioBtnSUB.ForeColor = System.Drawing.Color.FromArgb( 204, 204, 204 );
-        radioBtnSUB.Location = new System.Drawing.Point( 10, 151 );
-        radioBtnSUB.Name = StringTable.Get( -1947829137 );
-        radioBtnSUB.Size = new System.Drawing.Size( 52, 17 );
-        radioBtnSUB.TabIndex = 12;
-        radioBtnSUB.Text = StringTable.Get( -1947829118 );
-        radioBtnSUB.UseVisualStyleBackColor = false;
-        radioBtnSUB.CheckedChanged += new System.EventHandler( OnRadioSub );
-        //
-        // radioBtnFRAMES
-        //
-        radioBtnFRAMES.AutoSize = true;
-        radioBtnFRAMES.BackColor = System.Drawing.Color.Transparent;
-        radioBtnFRAMES.ForeColor = System.Drawing.Color.FromArgb( 204, 204, 204 );
-        radioBtnFRAMES.Location = new System.Drawing.Point( 10, 128 );
-        radioBtnFRAMES.Name = StringTable.Get( -1947829108 );
-        radioBtnFRAMES.Size = new System.Drawing.Size( 50, 17 );
-        radioBtnFRAMES.TabIndex = 11;
-        radioBtnFRAMES.Text = StringTable.Get( -1947829085 );
-        radioBtnFRAMES.UseVisualStyleBackColor = false;
-        radioBtnFRAMES.CheckedChanged += new System.EventHandler( OnRadioTif );
-        //
-        // radioBtnMP4
-        //
-        radioBtnMP4.AutoSize = true;
-        radioBtnMP4.BackColor = System.Drawing.Color.Transparent;
-        radioBtnMP4.Checked = true;
-        radioBtnMP4.ForeColor = System.Drawing.Color.FromArgb( 204, 204, 204 );
-        radioBtnMP4.Location = new System.Drawing.Point( 10, 105 );
-        radioBtnMP4.Name = StringTable.Get( -1947829075 );
-        radioBtnMP4.Size = new System.Drawing.Size( 46, 17 );
-        radioBtnMP4.TabIndex = 4;
-        radioBtnMP4.TabStop = true;
-        radioBtnMP4.Text = StringTable.Get( -1947829056 );
-        radioBtnMP4.UseVisualStyleBackColor = false;
-        radioBtnMP4.CheckedChanged += new System.EventHandler( OnMP4 );
+        radioBtnContent.AutoSize = true;
+        radioBtnContent.BackColor = System.Drawing.Color.Transparent;
+        radioBtnContent.Checked = true;
+        radioBtnContent.ForeColor = System.Drawing.Color.FromArgb( 204, 204, 204 );
+        radioBtnContent.Location = new System.Drawing.Point( 10, 105 );
+        radioBtnContent.Name = StringTable.Get( -1947829075 );
+        radioBtnContent.Size = new System.Drawing.Size( 46, 17 );
+        radioBtnContent.TabIndex = 4;
+        radioBtnContent.TabStop = true;
+        radioBtnContent.Text = StringTable.Get( -1947829056 );
+        radioBtnContent.UseVisualStyleBackColor = false;
+        radioBtnContent.CheckedChanged += new System.EventHandler( OnRadioContent );
         //
         // label7
         //
@@ -143,17 +143,17 @@ partial class SettingsForm
         label7.TabIndex = 4;
         label7.Text = "Convert audio to:";
         //
-        // bTtnFileNameFilePath
+        // btnDest
         //
-        bTtnFileNameFilePath.BackColor = System.Drawing.SystemColors.ButtonFace;
-        bTtnFileNameFilePath.ForeColor = System.Drawing.Color.Black;
-        bTtnFileNameFilePath.Location = new System.Drawing.Point( 10, 240 );
-        bTtnFileNameFilePath.Name = StringTable.Get( -1947829968 );
-        bTtnFileNameFilePath.Size = new System.Drawing.Size( 81, 24 );
-        bTtnFileNameFilePath.TabIndex = 10;
-        bTtnFileNameFilePath.Text = "Browse";
-        bTtnFileNameFilePath.UseVisualStyleBackColor = false;
-        bTtnFileNameFilePath.Click += new System.EventHandler( BrowseOutput_Click );
+        btnDest.BackColor = System.Drawing.SystemColors.ButtonFace;
+        btnDest.ForeColor = System.Drawing.Color.Black;
+        btnDest.Location = new System.Drawing.Point( 10, 240 );
+        btnDest.Name = StringTable.Get( -1947829968 );
+        btnDest.Size = new System.Drawing.Size( 81, 24 );
+        btnDest.TabIndex = 10;
+        btnDest.Text = "Browse";
+        btnDest.UseVisualStyleBackColor = false;
+        btnDest.Click += new System.EventHandler( BrowseOutput_Click );
         //
         // labelSelectedLocation
         //

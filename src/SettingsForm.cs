@@ -43,17 +43,17 @@ public sealed partial class SettingsForm : UserControl
     }
 
     /// <summary>
-    ///     Enables or disables the audio option.
+    ///     Enables or disables the MP3 option.
     /// </summary>
     /// <param name="enabled"></param>
     public void SetFormatEnabled( bool enabled )
     {
         formatEnabled = enabled;
-        radioBtnWAV.Enabled = enabled;
+        radioBtnMP3.Enabled = enabled;
     }
 
     /// <summary>
-    ///     Whether the audio option is enabled, as last set; a modal dialog makes Mono report
+    ///     Whether the MP3 option is enabled, as last set; a modal dialog makes Mono report
     ///     every radio disabled.
     /// </summary>
     /// <returns></returns>
@@ -81,16 +81,16 @@ public sealed partial class SettingsForm : UserControl
     {
         // Buttons in one group box are mutually exclusive, so at most one branch matches. None is
         // returned only when no button is checked.
-        if ( radioBtnMP4.Checked )
+        if ( radioBtnContent.Checked )
             return OutputFormat.Content;
 
-        if ( radioBtnWAV.Checked )
+        if ( radioBtnMP3.Checked )
             return OutputFormat.Mp3;
 
-        if ( radioBtnSUB.Checked )
+        if ( radioBtnWMA.Checked )
             return OutputFormat.Wma;
 
-        if ( radioBtnFRAMES.Checked )
+        if ( radioBtnWAV.Checked )
             return OutputFormat.Wav;
 
         return OutputFormat.None;
@@ -110,7 +110,7 @@ public sealed partial class SettingsForm : UserControl
         label7.Text = localization.GetString( "label7", "Convert audio to:" );
 
         label17.Text = localization.GetString( "label17", "Selected Directory:" );
-        bTtnFileNameFilePath.Text = localization.GetString( "btnDest", "Browse" );
+        btnDest.Text = localization.GetString( "btnDest", "Browse" );
 
         groupBox3.Text = localization.GetString( "groupBox3", "Destination Directory" );
     }
@@ -129,13 +129,13 @@ public sealed partial class SettingsForm : UserControl
             var current = new FileInfo( labelSelectedLocation.Text );
             dest.FileName = current.Name;
 
-            if ( radioBtnMP4.Checked )
+            if ( radioBtnContent.Checked )
                 dest.Filter = StringTable.Get( -1947828675 );
-            else if ( radioBtnWAV.Checked )
+            else if ( radioBtnMP3.Checked )
                 dest.Filter = StringTable.Get( -1947828664 );
-            else if ( radioBtnFRAMES.Checked )
+            else if ( radioBtnWAV.Checked )
                 dest.Filter = StringTable.Get( -1947828589 );
-            else if ( radioBtnSUB.Checked )
+            else if ( radioBtnWMA.Checked )
                 dest.Filter = StringTable.Get( -1947828576 );
 
             // On cancel the previous path stays unchanged.
@@ -151,11 +151,11 @@ public sealed partial class SettingsForm : UserControl
     /// <summary></summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void OnMP4( object sender, EventArgs e )
+    private void OnRadioContent( object sender, EventArgs e )
     {
         // CheckedChanged fires on both the button losing the check and the one gaining it. Only
         // the newly checked one rewrites the path.
-        if ( !radioBtnMP4.Checked )
+        if ( !radioBtnContent.Checked )
             return;
 
         var fi = new FileInfo( labelSelectedLocation.Text );
@@ -169,9 +169,9 @@ public sealed partial class SettingsForm : UserControl
     /// <summary></summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void OnRadioWav( object sender, EventArgs e )
+    private void OnRadioMp3( object sender, EventArgs e )
     {
-        if ( !radioBtnWAV.Checked )
+        if ( !radioBtnMP3.Checked )
             return;
 
         var fi = new FileInfo( labelSelectedLocation.Text );
@@ -183,9 +183,9 @@ public sealed partial class SettingsForm : UserControl
     /// <summary></summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void OnRadioTif( object sender, EventArgs e )
+    private void OnRadioWav( object sender, EventArgs e )
     {
-        if ( !radioBtnFRAMES.Checked )
+        if ( !radioBtnWAV.Checked )
             return;
 
         var fi = new FileInfo( labelSelectedLocation.Text );
@@ -198,9 +198,9 @@ public sealed partial class SettingsForm : UserControl
     /// <summary></summary>
     /// <param name="sender"></param>
     /// <param name="e"></param>
-    private void OnRadioSub( object sender, EventArgs e )
+    private void OnRadioWma( object sender, EventArgs e )
     {
-        if ( !radioBtnSUB.Checked )
+        if ( !radioBtnWMA.Checked )
             return;
 
         var fi = new FileInfo( labelSelectedLocation.Text );

@@ -29,9 +29,9 @@ public class RecordTests
     }
 
     [Theory]
-    [InlineData( "radioMic", "radioBtnFRAMES", "wav" )]
-    [InlineData( "radioVoip", "radioBtnSUB", "asf" )]
-    [InlineData( "radioMic", "radioBtnWAV", "mp3" )]
+    [InlineData( "radioMic", "radioBtnWAV", "wav" )]
+    [InlineData( "radioVoip", "radioBtnWMA", "asf" )]
+    [InlineData( "radioMic", "radioBtnMP3", "mp3" )]
     public void TheRecordingIsWrittenAtThePanelsPathInItsFormat( string source, string format, string container )
     {
         var session = new Session();
@@ -44,7 +44,7 @@ public class RecordTests
     public void ContentOfARecordingHasItsLengthAndMedia()
     {
         var session = new Session();
-        string path = Record( session, "radioMic", "radioBtnMP4" );
+        string path = Record( session, "radioMic", "radioBtnContent" );
         var content = new XmlDocument();
         content.Load( path );
         var media = (XmlElement)content.SelectSingleNode( "//annotation[@type='1']" );
@@ -70,7 +70,7 @@ public class RecordTests
     {
         var panel = new SettingsForm();
         panel.SetOutputPath( "/tmp/out" );
-        var formats = new[] { "radioBtnFRAMES", "radioBtnSUB", "radioBtnWAV", "radioBtnMP4" };
+        var formats = new[] { "radioBtnWAV", "radioBtnWMA", "radioBtnMP3", "radioBtnContent" };
         var expected = new[] { OutputFormat.Wav, OutputFormat.Wma, OutputFormat.Mp3, OutputFormat.Content };
         var suffixes = new[] { StringTable.Get( -1947835227 ), ".wma", ".mp3", StringTable.Get( -1947834388 ) };
         for ( int i = 0; i < formats.Length; i++ )
