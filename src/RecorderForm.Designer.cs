@@ -38,7 +38,7 @@ sealed partial class RecorderForm
         this._cButtonOpenWindow.TabIndex = 14;
         this._cButtonOpenWindow.Text = "Select file(F1)";
         this._cButtonOpenWindow.UseVisualStyleBackColor = false;
-        this._cButtonOpenWindow.Click += new System.EventHandler(this.form_swicters);
+        this._cButtonOpenWindow.Click += new System.EventHandler(this.OpenWindowEvent);
         // 
         // _cButtonSubmit
         // 

@@ -196,8 +196,8 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
         _cMixer.LoadConfiguration(rFileUrl + "\\SoundAppConfig.xml");
 
         //使用できる入力元の設定
-        _cTrackSelection.SetThirdOptionEnabled(ValidatePlayVolume());
-        _cTrackSelection.SetSecondOptionEnabled(ValidateMixerSetting());
+        _cTrackSelection.SetThirdOptionEnabled(ValidateMicDevice());
+        _cTrackSelection.SetSecondOptionEnabled(ValidateVoipDevice());
     }
 
     public CdTrackListControl GetSelectionPage()
@@ -317,7 +317,7 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
     /// <summary>
     /// VoIP録音デバイスが使えるかのチェック
     /// </summary>
-    private bool ValidateMixerSetting()
+    private bool ValidateVoipDevice()
     {
         try
         {
@@ -335,11 +335,11 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
     /// <summary>
     /// マイク録音デバイスが使えるかのチェック
     /// </summary>
-    private bool ValidatePlayVolume()
+    private bool ValidateMicDevice()
     {
         try
         {
-            // Same probe as ValidateMixerSetting, but for the microphone device.
+            // Same probe as ValidateVoipDevice, but for the microphone device.
             _cMixer.GetVolume(MicDevice);
             return true;
         }
@@ -387,7 +387,7 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
                     case SourceChoice.Voip:
                         // The device is probed again here, because availability may have changed
                         // since the constructor enabled the option.
-                        if (!ValidateMixerSetting())
+                        if (!ValidateVoipDevice())
                         {
                             MessageBox.Show(_cLocalize.GetString(StringTable.Get(-1947833817), StringTable.Get(-1947833759)), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
@@ -397,7 +397,7 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
                         break;
 
                     case SourceChoice.Mic:
-                        if (!ValidatePlayVolume())
+                        if (!ValidateMicDevice())
                         {
                             MessageBox.Show(_cLocalize.GetString(StringTable.Get(-1947835085), StringTable.Get(-1947835061)), this.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
                             return;
@@ -1016,7 +1016,7 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
         System.Windows.Forms.Application.Exit();
     }
 
-    private void form_swicters(object send, EventArgs e)
+    private void OpenWindowEvent(object sender, EventArgs e)
     {
         // Going back to source selection also restores the text of the next button.
         _cButtonNextV.Text = _cLocalize.GetString("2040", "Run(F2)");
