@@ -9,7 +9,7 @@ using StudentLocalization;
 /// </summary>
 public sealed class CountdownForm : Form
 {
-    public delegate void ElapsedHandler();
+    public delegate void ConfirmHandler();
 
     /// <summary>
     /// Counts up from zero, one step per tick.
@@ -19,14 +19,14 @@ public sealed class CountdownForm : Form
     /// <summary>
     ///     Raised by the confirm button.
     /// </summary>
-    private event ElapsedHandler OnConnectionTest;
+    private event ConfirmHandler OnConfirm;
 
     private System.ComponentModel.IContainer components;
     private Button btnConfirm;
     private Label labelSecondsLeft;
     private Button btnCancel;
     private Timer timer = new Timer();
-    private string strSecognds = string.Empty;
+    private string strSeconds = string.Empty;
 
     /// <summary>
     ///     Constructor; starts the one second timer.
@@ -45,14 +45,14 @@ public sealed class CountdownForm : Form
     /// <summary>
     /// Handlers run only when the confirm button is clicked, never on a timer tick.
     /// </summary>
-    public void AddTickHandler( ElapsedHandler handler )
+    public void AddConfirmHandler( ConfirmHandler handler )
     {
-        OnConnectionTest += handler;
+        OnConfirm += handler;
     }
 
-    public void RemoveTickHandler( ElapsedHandler handler )
+    public void RemoveConfirmHandler( ConfirmHandler handler )
     {
-        OnConnectionTest -= handler;
+        OnConfirm -= handler;
     }
 
     /// <summary>
@@ -63,7 +63,7 @@ public sealed class CountdownForm : Form
         labelSecondsLeft.Text = loc.GetString( "labelConfirm1", "Seconds Left: 5" );
         btnConfirm.Text = loc.GetString( "btnCheck", "Check" );
         btnCancel.Text = loc.GetString( "btnCancel", "Cancel" );
-        strSecognds = loc.GetString( "closeConnection", "Seconds: [seconds]" );
+        strSeconds = loc.GetString( "closeConnection", "Seconds: [seconds]" );
     }
 
     /// <summary>
@@ -82,17 +82,17 @@ public sealed class CountdownForm : Form
     private void OnTick( object sender, EventArgs e )
     {
         // The value shown is taken before the increment, so the first tick shows 0.
-        labelSecondsLeft.Text = strSecognds.Replace( "[seconds]", secs.ToString() );
+        labelSecondsLeft.Text = strSeconds.Replace( "[seconds]", secs.ToString() );
         ++secs;
     }
 
     /// <summary>
-    ///     OnBtnConfirm - 'Connection' button.
+    ///     OnBtnConfirm - 'Confirm' button.
     /// </summary>
     private void OnBtnConfirm( object sender, EventArgs e )
     {
-        if ( OnConnectionTest != null )
-            OnConnectionTest();
+        if ( OnConfirm != null )
+            OnConfirm();
     }
 
     /// <summary>

@@ -581,7 +581,7 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
 
         CountdownForm rRecordingForm = new CountdownForm();
         rRecordingForm.ApplyLocalization(_cLocalize);
-        rRecordingForm.AddTickHandler(new CountdownForm.ElapsedHandler(PauseRecord));
+        rRecordingForm.AddConfirmHandler(new CountdownForm.ConfirmHandler(PauseRecord));
         // Recording continues while this dialog is open. The pause button reaches the recorder
         // through PauseRecord.
         rRecordingForm.ShowDialog();
