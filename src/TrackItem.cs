@@ -2,7 +2,7 @@
 public sealed class TrackItem
 {
     /// <summary></summary>
-    private char section;
+    private char letter;
 
     /// <summary></summary>
     private int index;
@@ -10,12 +10,12 @@ public sealed class TrackItem
     /// <summary>
     ///     Constructor
     /// </summary>
-    /// <param name="section"></param>
+    /// <param name="letter"></param>
     /// <param name="index"></param>
-    public TrackItem( int index, char section )
+    public TrackItem( int index, char letter )
     {
         // The argument order (index, letter) is the reverse of the field order.
-        this.section = section;
+        this.letter = letter;
         this.index = index;
     }
 
@@ -25,14 +25,14 @@ public sealed class TrackItem
     /// <returns>a char.</returns>
     public char GetLetter()
     {
-        return section;
+        return letter;
     }
 
     /// <summary>
-    ///     <para>GetCount.</para>
+    ///     <para>GetIndex.</para>
     /// </summary>
     /// <returns>a int.</returns>
-    public int GetCount()
+    public int GetIndex()
     {
         return index;
     }
@@ -43,7 +43,7 @@ public sealed class TrackItem
     /// <returns>the letter as a string.</returns>
     public override string ToString()
     {
-        // Only the letter is shown, so list controls display the letter without the count.
-        return section.ToString();
+        // Only the letter is shown, so list controls display the letter without the index.
+        return letter.ToString();
     }
 }

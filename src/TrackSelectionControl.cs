@@ -103,7 +103,7 @@ public sealed class TrackSelectionControl : UserControl
     /// </summary>
     public int GetSelectedTrackNumber()
     {
-        return ( (TrackItem)listDrives.SelectedItem ).GetCount();
+        return ( (TrackItem)listDrives.SelectedItem ).GetIndex();
     }
 
     /// <summary>
