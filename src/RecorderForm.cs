@@ -438,10 +438,9 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
     {
         int rRecordedTime = 0;
         MixerControl.StudyAudioDevice rActiveDevice = PrimaryCaptureDevice;
-        System.Enum rActiveDeviceRef = rActiveDevice;
         // The capture device held in rActiveDevice is selected again after conversion, so the
         // microphone stays selected only while recording and converting.
-        _cMixer.GetActiveCaptureDevice(rActiveDeviceRef);
+        _cMixer.GetActiveCaptureDevice(rActiveDevice);
         _cMixer.SelectActiveCaptureDevice(MicDevice);
         // Record blocks until the recording dialog closes. It returns the duration reported by
         // that dialog.
@@ -473,8 +472,7 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
     {
         int rRecordedTime = 0;
         MixerControl.StudyAudioDevice rActiveDevice = PrimaryCaptureDevice;
-        System.Enum rActiveDeviceRef = rActiveDevice;
-        _cMixer.GetActiveCaptureDevice(rActiveDeviceRef);
+        _cMixer.GetActiveCaptureDevice(rActiveDevice);
         _cMixer.SelectActiveCaptureDevice(VoipDevice);
         // Passing true makes Record also capture the primary capture device alongside the VoIP
         // device.
@@ -605,7 +603,6 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
     /// </summary>
     private void RipTracks()
     {
-        _cTrackList.GetFormat();
         _cSelectedTracks = _cTrackList.GetSelectedTracks();
         // "Default checked" means all selected tracks are ripped into one file, so progress is
         // 0–100. Otherwise each track gets 100 units. For example, 3 tracks give a range of 0–300.
@@ -819,7 +816,7 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
             rAnnotation.iId = (short)(rSlot + 1);
             // The start position in milliseconds is the sum of the lengths of the earlier tracks.
             // For example, tracks of 180 s and 200 s give caption starts of 0 and 180000.
-            rAnnotation.iStartPos = (long)(rStartSecond * 1000);
+            rAnnotation.iStartPos = rStartSecond * 1000;
             rAnnotation.iType = TrackAnnotationType;
             _cAnno.Add(rAnnotation);
 
@@ -844,7 +841,7 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
     {
         // The timeline must exist before the event calls, because EventCall only forwards to
         // _cTimeline when it is not null.
-        _cTimeline = new NTimeline.CTimeline((NCommon.IPlayerApiTimeline)this);
+        _cTimeline = new NTimeline.CTimeline(this);
         CAnnotation rAnnotation = new CAnnotation();
         rAnnotation.iAVQTrackType = AudioTrackType;
         rAnnotation.iData = string.Empty;
@@ -873,7 +870,7 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
 
         // The flag is cleared before the output starts, since the finish event may come at once.
         _bReady = false;
-        _cXmlParser = new NXmlParser.CXmlParser((NCommon.IPlayerApiXml)this);
+        _cXmlParser = new NXmlParser.CXmlParser(this);
         _cXmlParser.SetEventCall(XmlOutputEvent);
         _cXmlParser.EventCall();
 
@@ -896,12 +893,12 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
 
     private void ConvertToWma(string iSourceFile, string iOutputFile)
     {
-        new NDxShHelper.CDxShHelper((NCommon.IPlayerApi)this).wmaconv(iSourceFile, iOutputFile);
+        new NDxShHelper.CDxShHelper(this).wmaconv(iSourceFile, iOutputFile);
     }
 
     private void ConvertToMp3(string iSourceFile, string iOutputFile)
     {
-        new NDxShHelper.CDxShHelper((NCommon.IPlayerApi)this).GenerateMp3(iSourceFile, iOutputFile);
+        new NDxShHelper.CDxShHelper(this).GenerateMp3(iSourceFile, iOutputFile);
     }
 
     /// <summary>
