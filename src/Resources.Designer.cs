@@ -5,13 +5,13 @@
 /// </summary>
 [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0")]
 [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-internal sealed class Resources2 {
+internal sealed class Resources {
     
     private static global::System.Resources.ResourceManager resourceMan;
     
     private static global::System.Globalization.CultureInfo resourceCulture;
     
-    internal Resources2() {
+    internal Resources() {
     }
     
     /// <summary>
@@ -19,7 +19,7 @@ internal sealed class Resources2 {
     /// </summary>
     internal static global::System.Resources.ResourceManager GetResourceManager() {
         if (resourceMan == null) {
-            resourceMan = new global::System.Resources.ResourceManager("GaldeBex_ExtractionTool.Properties.Resources", typeof(Resources2).Assembly);
+            resourceMan = new global::System.Resources.ResourceManager("GaldeBex_ExtractionTool.Properties.Resources", typeof(Resources).Assembly);
         }
         return resourceMan;
     }
