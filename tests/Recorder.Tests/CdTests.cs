@@ -6,7 +6,7 @@ using System.Xml;
 using Xunit;
 
 /// <summary>
-///     Jobs 3, 4 and 8: CD tracks to files and to content.
+///     CD tracks to files and to content.
 /// </summary>
 public class CdTests
 {

@@ -2,7 +2,7 @@ using System.Linq;
 using Xunit;
 
 /// <summary>
-///     Job 2: from the source view to the output views and back.
+///     From the source view to the output views and back.
 /// </summary>
 public class NavigationTests
 {

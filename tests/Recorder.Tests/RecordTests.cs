@@ -4,7 +4,7 @@ using System.Xml;
 using Xunit;
 
 /// <summary>
-///     Jobs 5, 6 and 7: recording the microphone or VoIP through the output panel.
+///     Recording the microphone or VoIP through the output panel.
 /// </summary>
 public class RecordTests
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Xunit;
 
 /// <summary>
-///     Job 1: the start.
+///     The start.
 /// </summary>
 public class StartTests
 {
