@@ -100,7 +100,7 @@ public sealed partial class RecorderForm : Form, IPlayerApi, IPropertyContainer<
     #endregion
 
 
-    //ProtperyContainerの実体参照
+    //PropertyContainerの実体参照
     private NCommon.PropertyContainer<NCommon.TProperty> _cPropertyContainer;
     private System.ComponentModel.IContainer components = null;
     private Button _cButtonOpenWindow;
